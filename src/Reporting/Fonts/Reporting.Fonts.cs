@@ -1,0 +1,49 @@
+using System;
+using AccountingReportingLib.Kernal;
+using PdfSharp.Drawing;
+
+namespace Reporting.Fonts
+{
+    internal class PdfFontFactory
+    {
+        #region Variables
+
+        private RLFontResolver fontResolver;
+
+        #endregion
+
+        #region Services
+
+        internal XFont CreateFont(
+            string familyName,
+            float emSize,
+            XFontStyle style)
+        {
+            return new XFont(familyName, emSize, NormalizeStyle(style));
+        }
+
+        /// <summary>
+        /// Keeps only the bold and italic bits, dropping Underline and Strikeout, so e.g.
+        /// Bold|Underline becomes Bold.
+        /// </summary>
+        private XFontStyle NormalizeStyle(XFontStyle style)
+        {
+            return ParseStyle((style & XFontStyle.BoldItalic).ToString());
+        }
+
+        /// <summary>
+        /// Parsing the enum's ToString output maps combined flags, for example "Bold, Italic", back
+        /// to the value; if parsing fails, Regular is returned.
+        /// </summary>
+        private XFontStyle ParseStyle(string styleName)
+        {
+            XFontStyle loc2 = XFontStyle.Regular;
+            if (!string.IsNullOrEmpty(styleName))
+                Enum.TryParse(styleName, true, out loc2);
+            return loc2;
+        }
+
+        #endregion
+
+    }
+}
