@@ -5,7 +5,7 @@ namespace MerchantServices {
     
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     [System.Diagnostics.DebuggerStepThroughAttribute()]
-    internal class MerchantServiceClient : System.ServiceModel.ClientBase<Contracts.IMerchantService>, Contracts.IMerchantService {
+    internal class MerchantServiceClient : System.ServiceModel.ClientBase<SagePayNifService.INifService>, SagePayNifService.INifService {
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public MerchantServiceClient() {

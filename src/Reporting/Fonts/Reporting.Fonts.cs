@@ -1,6 +1,8 @@
 using System;
 using AccountingReportingLib.Kernal;
 using PdfSharp.Drawing;
+using PdfSharp.Fonts;
+using XFontStyle = PdfSharp.Drawing.XFontStyleEx;
 
 namespace Reporting.Fonts
 {
@@ -11,6 +13,17 @@ namespace Reporting.Fonts
         private RLFontResolver fontResolver;
 
         #endregion
+
+        /// <summary>
+        /// PDFsharp takes one resolver for the whole process, so only the first factory registers
+        /// its own.
+        /// </summary>
+        internal PdfFontFactory()
+        {
+            fontResolver = new RLFontResolver();
+            if (GlobalFontSettings.FontResolver == null)
+                GlobalFontSettings.FontResolver = fontResolver;
+        }
 
         #region Services
 
