@@ -187,7 +187,9 @@ namespace AccountingReportingLib.Kernal
             {
                 int width = pageReader.GetPageWidth();
                 int height = pageReader.GetPageHeight();
-                byte[] pixels = pageReader.GetImage(new NaiveTransparencyRemover(), RenderFlags.RenderAnnotations | RenderFlags.RenderForPrinting);
+                // Without RenderAnnotations: Docnet's form-fill environment for it leaves pdfium a
+                // pointer to memory that Mono frees, and the process crashes.
+                byte[] pixels = pageReader.GetImage(new NaiveTransparencyRemover(), RenderFlags.RenderForPrinting);
                 Bitmap page = new Bitmap(width, height, PixelFormat.Format32bppArgb);
                 BitmapData data = page.LockBits(new Rectangle(0, 0, width, height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
                 Marshal.Copy(pixels, 0, data.Scan0, pixels.Length);
