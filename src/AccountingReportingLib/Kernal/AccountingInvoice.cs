@@ -345,7 +345,6 @@ namespace AccountingReportingLib.Kernal
                     Thread.Sleep(PollMilliseconds);
                     answer = client.RequestPayNowInvoice(batch.ServiceKey, batch.PollIdentifier);
                 }
-                client.Close();
                 if (answer == ResultNotReady)
                 {
                     batch.ErrorCode = "Error-BatchTimeout";
@@ -362,9 +361,13 @@ namespace AccountingReportingLib.Kernal
             }
             catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException)
             {
-                client.Abort();
                 batch.ErrorCode = "Error-ServiceUnreachable";
                 batch.Error = ex.Message;
+            }
+            finally
+            {
+                // Each call is complete; Abort frees the channel without another exchange.
+                client.Abort();
             }
             return batch;
         }
