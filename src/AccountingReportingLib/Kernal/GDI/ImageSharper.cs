@@ -115,6 +115,7 @@ namespace AccountingReportingLib.Kernal.GDI {
       BitmapData bmdResult = bmpResult.LockBits(new Rectangle(0, 0, bmpResult.Width, bmpResult.Height), ImageLockMode.WriteOnly, PixelFormat.Format32bppArgb);
       System.Runtime.InteropServices.Marshal.Copy(resultBuffer, 0, bmdResult.Scan0, resultBuffer.Length);
       bmpResult.UnlockBits(bmdResult);
+      bmp.Dispose();
 
       return bmpResult;
     }
@@ -127,29 +128,29 @@ namespace AccountingReportingLib.Kernal.GDI {
     private static double[,] WhichMatrix(whichMatrix wichMatrix) {
       switch (wichMatrix) {
         case whichMatrix.Gaussian3x3:
-          // Each kernel sums to 1, so these matrices average neighbouring pixels rather than
-          // raising contrast.
+          // Each kernel is twice the identity less the named smoothing kernel, so it sums to 1
+          // and raises the contrast between neighbouring pixels.
           return (new double[,]
           {
-            {(((double)1)/((double)16)),(((double)2)/((double)16)),(((double)1)/((double)16))},
-            {(((double)2)/((double)16)),(((double)4)/((double)16)),(((double)2)/((double)16))},
-            {(((double)1)/((double)16)),(((double)2)/((double)16)),(((double)1)/((double)16))}
+            {(((double)-1)/((double)16)),(((double)-2)/((double)16)),(((double)-1)/((double)16))},
+            {(((double)-2)/((double)16)),(((double)28)/((double)16)),(((double)-2)/((double)16))},
+            {(((double)-1)/((double)16)),(((double)-2)/((double)16)),(((double)-1)/((double)16))}
           });
         case whichMatrix.Mean3x3:
           return (new double[,]
           {
-            {0, 0.05, 0},
-            {0.05, 0.8, 0.05},
-            {0, 0.05, 0}
+            {0, -0.05, 0},
+            {-0.05, 1.2, -0.05},
+            {0, -0.05, 0}
           });
         case whichMatrix.Gaussian5x5Type1:
           return (new double[,]
           {
-            {(((double)1)/((double)256)),(((double)4)/((double)256)), (((double)6)/((double)256)),(((double)4)/((double)256)),(((double)1)/((double)256))},
-            {(((double)4)/((double)256)),(((double)16)/((double)256)),(((double)24)/((double)256)),(((double)16)/((double)256)),(((double)4)/((double)256))},
-            {(((double)6)/((double)256)),(((double)24)/((double)256)),(((double)36)/((double)256)),(((double)24)/((double)256)),(((double)6)/((double)256))},
-            {(((double)4)/((double)256)),(((double)16)/((double)256)),(((double)24)/((double)256)),(((double)16)/((double)256)),(((double)4)/((double)256))},
-            {(((double)1)/((double)256)),(((double)4)/((double)256)), (((double)6)/((double)256)),(((double)4)/((double)256)),(((double)1)/((double)256))}
+            {(((double)-1)/((double)256)),(((double)-4)/((double)256)), (((double)-6)/((double)256)),(((double)-4)/((double)256)),(((double)-1)/((double)256))},
+            {(((double)-4)/((double)256)),(((double)-16)/((double)256)),(((double)-24)/((double)256)),(((double)-16)/((double)256)),(((double)-4)/((double)256))},
+            {(((double)-6)/((double)256)),(((double)-24)/((double)256)),(((double)476)/((double)256)),(((double)-24)/((double)256)),(((double)-6)/((double)256))},
+            {(((double)-4)/((double)256)),(((double)-16)/((double)256)),(((double)-24)/((double)256)),(((double)-16)/((double)256)),(((double)-4)/((double)256))},
+            {(((double)-1)/((double)256)),(((double)-4)/((double)256)), (((double)-6)/((double)256)),(((double)-4)/((double)256)),(((double)-1)/((double)256))}
           });
         default:
           throw new Exception("Illegal filter matrix");
