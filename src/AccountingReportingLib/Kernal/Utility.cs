@@ -35,18 +35,18 @@ namespace AccountingReportingLib.Kernal
             string url,
             Action<long, long, int> delProgress)
         {
-            DownloadProgressChangedEventHandler cp = null;
+            DownloadProgressChangedEventHandler progressChanged = null;
             // The download runs inside a task so the caller blocks on one Result call instead of
             // handling WebClient events.
-            Func<Tuple<double, double>> fun = delegate
+            Func<Tuple<double, double>> download = delegate
             {
                 byte[] data = null;
                 AutoResetEvent waiter = new AutoResetEvent(false);
-                Stopwatch loc2Stopwatch = new Stopwatch();
+                Stopwatch stopwatch = new Stopwatch();
                 WebClient cli = new WebClient();
                 // Exceptions thrown by the caller's progress callback are swallowed so they cannot
                 // interrupt the download.
-                cp = delegate(
+                progressChanged = delegate(
                     object sender,
                     DownloadProgressChangedEventArgs e)
                 {
@@ -64,7 +64,7 @@ namespace AccountingReportingLib.Kernal
                     {
                     }
                 };
-                cli.DownloadProgressChanged += cp;
+                cli.DownloadProgressChanged += progressChanged;
                 cli.DownloadDataCompleted += delegate(
                     object sender,
                     DownloadDataCompletedEventArgs e)
@@ -82,7 +82,7 @@ namespace AccountingReportingLib.Kernal
                     // forever.
                     waiter.Set();
                 };
-                loc2Stopwatch.Start();
+                stopwatch.Start();
                 try
                 {
                     cli.DownloadDataAsync(new Uri(url));
@@ -91,31 +91,31 @@ namespace AccountingReportingLib.Kernal
                 {
                     // An invalid or relative url makes the Uri constructor throw before any event
                     // can fire, so cleanup happens here.
-                    cli.DownloadProgressChanged -= cp;
+                    cli.DownloadProgressChanged -= progressChanged;
                     cli.Dispose();
                     waiter.Close();
                     return null;
                 }
                 waiter.WaitOne();
-                loc2Stopwatch.Stop();
-                cli.DownloadProgressChanged -= cp;
+                stopwatch.Stop();
+                cli.DownloadProgressChanged -= progressChanged;
                 cli.Dispose();
                 waiter.Close();
                 if (data == null)
                     return null;
                 // Elapsed time includes connecting, not only the transfer; an instant completion
                 // gives 0 seconds and the rate becomes infinity or NaN.
-                double loc6 = loc2Stopwatch.ElapsedMilliseconds / 1000.0;
-                double loc7 = data.Length;
+                double seconds = stopwatch.ElapsedMilliseconds / 1000.0;
+                double bytes = data.Length;
                 // Item1 is bytes per second and Item2 the byte count, for example 2,000,000 bytes
                 // in 4 s gives (500000, 2000000).
-                return Tuple.Create(loc7 / loc6, loc7);
+                return Tuple.Create(bytes / seconds, bytes);
             };
             try
             {
                 // Any failure surfaces as an AggregateException from Result and becomes null, so
                 // callers must check for null.
-                return Task.Factory.StartNew(fun).Result;
+                return Task.Factory.StartNew(download).Result;
             }
             catch
             {
@@ -131,51 +131,51 @@ namespace AccountingReportingLib.Kernal
             int width,
             int height)
         {
-            Rectangle loc1Rectangle = new Rectangle(0, 0, width, height);
+            Rectangle destination = new Rectangle(0, 0, width, height);
             // width and height must be positive or the Bitmap constructor throws; the source is
             // stretched to this size without keeping its aspect ratio.
-            Bitmap loc2 = new Bitmap(width, height);
-            Graphics loc3Graphics = Graphics.FromImage(loc2);
-            loc3Graphics.CompositingQuality = CompositingQuality.HighQuality;
-            loc3Graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
-            loc3Graphics.SmoothingMode = SmoothingMode.HighQuality;
-            loc3Graphics.DrawImage(image, loc1Rectangle, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
-            loc3Graphics.Dispose();
-            return loc2;
+            Bitmap result = new Bitmap(width, height);
+            Graphics graphics = Graphics.FromImage(result);
+            graphics.CompositingQuality = CompositingQuality.HighQuality;
+            graphics.InterpolationMode = InterpolationMode.HighQualityBicubic;
+            graphics.SmoothingMode = SmoothingMode.HighQuality;
+            graphics.DrawImage(image, destination, 0, 0, image.Width, image.Height, GraphicsUnit.Pixel);
+            graphics.Dispose();
+            return result;
         }
         public static PdfSharp.Drawing.XRect ResizeRectangleByWidthRatio(
-            PdfSharp.Drawing.XRect SourceRec,
+            PdfSharp.Drawing.XRect TargetRec,
             double SrcWidth,
             double SrcHeight)
         {
-            double loc1 = SourceRec.Width;
-            double loc2 = SourceRec.Height;
-            double loc3 = loc1 / loc2;
-            double loc4 = 0;
-            double loc5 = 0;
+            double targetWidth = TargetRec.Width;
+            double targetHeight = TargetRec.Height;
+            double targetRatio = targetWidth / targetHeight;
+            double height = 0;
+            double width = 0;
             // Compares aspect ratios without dividing by SrcWidth: the source is wider than the
-            // target exactly when loc3 * SrcHeight > SrcWidth is false.
-            if (loc3 * SrcHeight > SrcWidth)
+            // target exactly when targetRatio * SrcHeight > SrcWidth is false.
+            if (targetRatio * SrcHeight > SrcWidth)
             {
-                loc4 = loc2;
+                height = targetHeight;
                 // Source is narrower than the target, so height is filled and width scaled, e.g.
                 // target 200x100 with source 50x100 gives 50x100.
-                loc5 = loc4 / SrcHeight * SrcWidth;
+                width = height / SrcHeight * SrcWidth;
             }
             else
             {
-                loc5 = loc1;
+                width = targetWidth;
                 // Source is at least as wide as the target, so width is filled, e.g. target
                 // 100x100 with source 200x100 gives 100x50.
-                loc4 = loc5 / SrcWidth * SrcHeight;
+                height = width / SrcWidth * SrcHeight;
             }
-            // The fitted rectangle is centered inside SourceRec by splitting the unused space
+            // The fitted rectangle is centered inside TargetRec by splitting the unused space
             // equally on both sides.
             return new PdfSharp.Drawing.XRect(
-                SourceRec.X + (loc1 - loc5) / 2.0,
-                SourceRec.Y + (loc2 - loc4) / 2.0,
-                loc5,
-                loc4);
+                TargetRec.X + (targetWidth - width) / 2.0,
+                TargetRec.Y + (targetHeight - height) / 2.0,
+                width,
+                height);
         }
 
         #endregion
