@@ -30,16 +30,16 @@ namespace AccountingReportingLib.Kernal.GDI {
     /// Returns a sharpen image.
     /// </summary>
     /// <param name="image">The image thats to sharpen.</param>
-    /// <param name="welcheMatrix">The kind of matrix.</param>
+    /// <param name="matrixKind">The kind of matrix.</param>
     /// <param name="strength">The power of sharpen.</param>
     /// <returns>The sharpen image.</returns>
-    public static Bitmap Sharpen(Image image, whichMatrix welcheMatrix, double strength) {
+    public static Bitmap Sharpen(Image image, whichMatrix matrixKind, double strength) {
       // Unknown enum values throw here already, before the size switch below.
-      double[,] matrix = WhichMatrix(welcheMatrix);
+      double[,] matrix = WhichMatrix(matrixKind);
 
       int matrixSize;
 
-      switch (welcheMatrix) {
+      switch (matrixKind) {
         case whichMatrix.Gaussian3x3:
         case whichMatrix.Mean3x3:
           matrixSize = 3;
@@ -92,9 +92,9 @@ namespace AccountingReportingLib.Kernal.GDI {
 
               // In memory, Format32bppArgb is stored in B, G, R, A order, so offsets 0, 1 and 2
               // are blue, green and red.
-              blue += (double)(pixelBuffer[calcOffset]) * matrix[filterY + filterOffset, filterX + filterOffset];
-              green += (double)(pixelBuffer[calcOffset + 1]) * matrix[filterY + filterOffset, filterX + filterOffset];
-              red += (double)(pixelBuffer[calcOffset + 2]) * matrix[filterY + filterOffset, filterX + filterOffset];
+              blue += pixelBuffer[calcOffset] * matrix[filterY + filterOffset, filterX + filterOffset];
+              green += pixelBuffer[calcOffset + 1] * matrix[filterY + filterOffset, filterX + filterOffset];
+              red += pixelBuffer[calcOffset + 2] * matrix[filterY + filterOffset, filterX + filterOffset];
             }
           }
           // Each weighted sum is scaled by strength and clamped to 0..255 before the byte cast;
@@ -123,18 +123,18 @@ namespace AccountingReportingLib.Kernal.GDI {
     /// <summary>
     /// Helper method to get a filter matrix.
     /// </summary>
-    /// <param name="wichMatrix">The matrix you want.</param>
+    /// <param name="matrixKind">The matrix you want.</param>
     /// <returns>The filter matrix.</returns>
-    private static double[,] WhichMatrix(whichMatrix wichMatrix) {
-      switch (wichMatrix) {
+    private static double[,] WhichMatrix(whichMatrix matrixKind) {
+      switch (matrixKind) {
         case whichMatrix.Gaussian3x3:
           // Each kernel is twice the identity less the named smoothing kernel, so it sums to 1
           // and raises the contrast between neighbouring pixels.
           return (new double[,]
           {
-            {(((double)-1)/((double)16)),(((double)-2)/((double)16)),(((double)-1)/((double)16))},
-            {(((double)-2)/((double)16)),(((double)28)/((double)16)),(((double)-2)/((double)16))},
-            {(((double)-1)/((double)16)),(((double)-2)/((double)16)),(((double)-1)/((double)16))}
+            {-1.0 / 16, -2.0 / 16, -1.0 / 16},
+            {-2.0 / 16, 28.0 / 16, -2.0 / 16},
+            {-1.0 / 16, -2.0 / 16, -1.0 / 16}
           });
         case whichMatrix.Mean3x3:
           return (new double[,]
@@ -146,11 +146,11 @@ namespace AccountingReportingLib.Kernal.GDI {
         case whichMatrix.Gaussian5x5Type1:
           return (new double[,]
           {
-            {(((double)-1)/((double)256)),(((double)-4)/((double)256)), (((double)-6)/((double)256)),(((double)-4)/((double)256)),(((double)-1)/((double)256))},
-            {(((double)-4)/((double)256)),(((double)-16)/((double)256)),(((double)-24)/((double)256)),(((double)-16)/((double)256)),(((double)-4)/((double)256))},
-            {(((double)-6)/((double)256)),(((double)-24)/((double)256)),(((double)476)/((double)256)),(((double)-24)/((double)256)),(((double)-6)/((double)256))},
-            {(((double)-4)/((double)256)),(((double)-16)/((double)256)),(((double)-24)/((double)256)),(((double)-16)/((double)256)),(((double)-4)/((double)256))},
-            {(((double)-1)/((double)256)),(((double)-4)/((double)256)), (((double)-6)/((double)256)),(((double)-4)/((double)256)),(((double)-1)/((double)256))}
+            {-1.0 / 256, -4.0 / 256, -6.0 / 256, -4.0 / 256, -1.0 / 256},
+            {-4.0 / 256, -16.0 / 256, -24.0 / 256, -16.0 / 256, -4.0 / 256},
+            {-6.0 / 256, -24.0 / 256, 476.0 / 256, -24.0 / 256, -6.0 / 256},
+            {-4.0 / 256, -16.0 / 256, -24.0 / 256, -16.0 / 256, -4.0 / 256},
+            {-1.0 / 256, -4.0 / 256, -6.0 / 256, -4.0 / 256, -1.0 / 256}
           });
         default:
           throw new Exception("Illegal filter matrix");
