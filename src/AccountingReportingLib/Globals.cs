@@ -37,8 +37,8 @@ namespace AccountingReportingLib
             // Read once, on first use of any Globals member; a missing key yields null rather than
             // an error, and changing the config file afterwards has no effect until the process
             // restarts.
-            SagePayNIFUrl = (string)ConfigurationManager.AppSettings["test-nif-service"];
-            SagePayNowUrl = (string)ConfigurationManager.AppSettings["SagePayNowService"];
+            SagePayNIFUrl = ConfigurationManager.AppSettings["test-nif-service"];
+            SagePayNowUrl = ConfigurationManager.AppSettings["SagePayNowService"];
             // Resolves to the current user's local application data folder, so each Windows user
             // gets a separate path; nothing here creates the folder.
             LocalAppFolder = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);

@@ -50,10 +50,10 @@ namespace Reporting.Fonts
         /// </summary>
         private XFontStyle ParseStyle(string styleName)
         {
-            XFontStyle loc2 = XFontStyle.Regular;
+            XFontStyle style = XFontStyle.Regular;
             if (!string.IsNullOrEmpty(styleName))
-                Enum.TryParse(styleName, true, out loc2);
-            return loc2;
+                Enum.TryParse(styleName, true, out style);
+            return style;
         }
 
         #endregion

@@ -409,8 +409,8 @@ namespace AccountingReportingLib.Kernal.DataLayer
 
             // Null entries are skipped by AddBank. An array made only of nulls therefore leaves an
             // empty list, and EFTBanks then returns null.
-            foreach (NameValue d in banks)
-                AddBank(d);
+            foreach (NameValue bank in banks)
+                AddBank(bank);
         }
 
         /// <summary>
