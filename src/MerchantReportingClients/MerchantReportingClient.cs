@@ -37,9 +37,9 @@ namespace MerchantReportingClients
         {
         }
 
-        public string RequestActionDate(string authorisationKey, string serviceType, string fileType, string specYear)
+        public string RequestActionDate(string authorisationKey, string date, string instruction, string forwardActionDate)
         {
-            return base.Channel.RequestActionDate(authorisationKey, serviceType, fileType, specYear);
+            return base.Channel.RequestActionDate(authorisationKey, date, instruction, forwardActionDate);
         }
 
         public string RequestInterimMerchantStatement(string authorisationKey)
@@ -52,9 +52,9 @@ namespace MerchantReportingClients
             return base.Channel.RequestMerchantStatement(authorisationKey, statementMonth);
         }
 
-        public string RetrieveMerchantStatement(string authorisationKey, string statementMonth)
+        public string RetrieveMerchantStatement(string authorisationKey, string pollingId)
         {
-            return base.Channel.RetrieveMerchantStatement(authorisationKey, statementMonth);
+            return base.Channel.RetrieveMerchantStatement(authorisationKey, pollingId);
         }
 
         public string RequestTransactionTypes(string authorisationKey)
@@ -62,19 +62,19 @@ namespace MerchantReportingClients
             return base.Channel.RequestTransactionTypes(authorisationKey);
         }
 
-        public string RetrieveTransactionTypes(string authorisationKey, string transactionKey)
+        public string RetrieveTransactionTypes(string authorisationKey, string pollingId)
         {
-            return base.Channel.RetrieveTransactionTypes(authorisationKey, transactionKey);
+            return base.Channel.RetrieveTransactionTypes(authorisationKey, pollingId);
         }
 
-        public string LegacyCompactBatchFileUpload(string authorisationKey, string batchFile, string merchantNumber, string utrPrefix, string enforceNotes)
+        public string LegacyCompactBatchFileUpload(string userName, string password, string pin, string file, string processAsLegacy)
         {
-            return base.Channel.LegacyCompactBatchFileUpload(authorisationKey, batchFile, merchantNumber, utrPrefix, enforceNotes);
+            return base.Channel.LegacyCompactBatchFileUpload(userName, password, pin, file, processAsLegacy);
         }
 
-        public string LegacyBatchFileUpload(string authorisationKey, string batchFile, string merchantNumber, string utrPrefix, string enforceNotes)
+        public string LegacyBatchFileUpload(string userName, string password, string pin, string file, string processAsLegacy)
         {
-            return base.Channel.LegacyBatchFileUpload(authorisationKey, batchFile, merchantNumber, utrPrefix, enforceNotes);
+            return base.Channel.LegacyBatchFileUpload(userName, password, pin, file, processAsLegacy);
         }
 
         public string BatchFileUpload(string authorisationKey, string batchFile)
@@ -87,34 +87,34 @@ namespace MerchantReportingClients
             return base.Channel.RequestFileUploadReport(authorisationKey, fileId);
         }
 
-        public string RequestCombinedUploadReportForDate(string authorisationKey, string fileIdList)
+        public string RequestCombinedUploadReportForDate(string authorisationKey, string date)
         {
-            return base.Channel.RequestCombinedUploadReportForDate(authorisationKey, fileIdList);
+            return base.Channel.RequestCombinedUploadReportForDate(authorisationKey, date);
         }
 
-        public string[] RequestCreditDataReport(string authorisationKey, string serviceList)
+        public string[] RequestCreditDataReport(string authorisationKey, string fileToken)
         {
-            return base.Channel.RequestCreditDataReport(authorisationKey, serviceList);
+            return base.Channel.RequestCreditDataReport(authorisationKey, fileToken);
         }
 
-        public string RequestAVSReport(string authorisationKey, string serviceList)
+        public string RequestAVSReport(string authorisationKey, string fileToken)
         {
-            return base.Channel.RequestAVSReport(authorisationKey, serviceList);
+            return base.Channel.RequestAVSReport(authorisationKey, fileToken);
         }
 
-        public string RequestPayNowInvoice(string authorisationKey, string merchantReference)
+        public string RequestPayNowInvoice(string authorisationKey, string fileToken)
         {
-            return base.Channel.RequestPayNowInvoice(authorisationKey, merchantReference);
+            return base.Channel.RequestPayNowInvoice(authorisationKey, fileToken);
         }
 
-        public string[] IsValidServiceKey(string authorisationKey, string serviceId, string serviceKey, int channelType)
+        public string[] IsValidServiceKey(string methodKey, string serviceKey, string instructionCode, int softwareVendorCode)
         {
-            return base.Channel.IsValidServiceKey(authorisationKey, serviceId, serviceKey, channelType);
+            return base.Channel.IsValidServiceKey(methodKey, serviceKey, instructionCode, softwareVendorCode);
         }
 
-        public string[] AccountServiceKeys(string authorisationKey, string serviceId, int channelType)
+        public string[] AccountServiceKeys(string methodKey, string accountNo, int softwareVendorCode)
         {
-            return base.Channel.AccountServiceKeys(authorisationKey, serviceId, channelType);
+            return base.Channel.AccountServiceKeys(methodKey, accountNo, softwareVendorCode);
         }
     }
 }
