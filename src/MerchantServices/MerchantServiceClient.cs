@@ -32,83 +32,83 @@ namespace MerchantServices {
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestActionDate(string parameter1, string parameter2, string parameter3, string parameter4) {
-            return base.Channel.RequestActionDate(parameter1, parameter2, parameter3, parameter4);
+        public string RequestActionDate(string authorisationKey, string date, string instruction, string forwardActionDate) {
+            return base.Channel.RequestActionDate(authorisationKey, date, instruction, forwardActionDate);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestInterimMerchantStatement(string parameter1) {
-            return base.Channel.RequestInterimMerchantStatement(parameter1);
+        public string RequestInterimMerchantStatement(string authorisationKey) {
+            return base.Channel.RequestInterimMerchantStatement(authorisationKey);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestMerchantStatement(string parameter1, string parameter2) {
-            return base.Channel.RequestMerchantStatement(parameter1, parameter2);
+        public string RequestMerchantStatement(string authorisationKey, string statementMonth) {
+            return base.Channel.RequestMerchantStatement(authorisationKey, statementMonth);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RetrieveMerchantStatement(string parameter1, string parameter2) {
-            return base.Channel.RetrieveMerchantStatement(parameter1, parameter2);
+        public string RetrieveMerchantStatement(string authorisationKey, string pollingId) {
+            return base.Channel.RetrieveMerchantStatement(authorisationKey, pollingId);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestTransactionTypes(string parameter1) {
-            return base.Channel.RequestTransactionTypes(parameter1);
+        public string RequestTransactionTypes(string authorisationKey) {
+            return base.Channel.RequestTransactionTypes(authorisationKey);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RetrieveTransactionTypes(string parameter1, string parameter2) {
-            return base.Channel.RetrieveTransactionTypes(parameter1, parameter2);
+        public string RetrieveTransactionTypes(string authorisationKey, string pollingId) {
+            return base.Channel.RetrieveTransactionTypes(authorisationKey, pollingId);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string LegacyCompactBatchFileUpload(string parameter1, string parameter2, string parameter3, string parameter4, string parameter5) {
-            return base.Channel.LegacyCompactBatchFileUpload(parameter1, parameter2, parameter3, parameter4, parameter5);
+        public string LegacyCompactBatchFileUpload(string userName, string password, string pin, string file, string processAsLegacy) {
+            return base.Channel.LegacyCompactBatchFileUpload(userName, password, pin, file, processAsLegacy);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string LegacyBatchFileUpload(string parameter1, string parameter2, string parameter3, string parameter4, string parameter5) {
-            return base.Channel.LegacyBatchFileUpload(parameter1, parameter2, parameter3, parameter4, parameter5);
+        public string LegacyBatchFileUpload(string userName, string password, string pin, string file, string processAsLegacy) {
+            return base.Channel.LegacyBatchFileUpload(userName, password, pin, file, processAsLegacy);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string BatchFileUpload(string parameter1, string parameter2) {
-            return base.Channel.BatchFileUpload(parameter1, parameter2);
+        public string BatchFileUpload(string authorisationKey, string batchFile) {
+            return base.Channel.BatchFileUpload(authorisationKey, batchFile);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestFileUploadReport(string parameter1, string parameter2) {
-            return base.Channel.RequestFileUploadReport(parameter1, parameter2);
+        public string RequestFileUploadReport(string authorisationKey, string fileId) {
+            return base.Channel.RequestFileUploadReport(authorisationKey, fileId);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestCombinedUploadReportForDate(string parameter1, string parameter2) {
-            return base.Channel.RequestCombinedUploadReportForDate(parameter1, parameter2);
+        public string RequestCombinedUploadReportForDate(string authorisationKey, string date) {
+            return base.Channel.RequestCombinedUploadReportForDate(authorisationKey, date);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string[] RequestCreditDataReport(string parameter1, string parameter2) {
-            return base.Channel.RequestCreditDataReport(parameter1, parameter2);
+        public string[] RequestCreditDataReport(string authorisationKey, string fileToken) {
+            return base.Channel.RequestCreditDataReport(authorisationKey, fileToken);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestAVSReport(string parameter1, string parameter2) {
-            return base.Channel.RequestAVSReport(parameter1, parameter2);
+        public string RequestAVSReport(string authorisationKey, string fileToken) {
+            return base.Channel.RequestAVSReport(authorisationKey, fileToken);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string RequestPayNowInvoice(string parameter1, string parameter2) {
-            return base.Channel.RequestPayNowInvoice(parameter1, parameter2);
+        public string RequestPayNowInvoice(string authorisationKey, string fileToken) {
+            return base.Channel.RequestPayNowInvoice(authorisationKey, fileToken);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string[] IsValidServiceKey(string parameter1, string parameter2, string parameter3, int parameter4) {
-            return base.Channel.IsValidServiceKey(parameter1, parameter2, parameter3, parameter4);
+        public string[] IsValidServiceKey(string methodKey, string serviceKey, string instructionCode, int softwareVendorCode) {
+            return base.Channel.IsValidServiceKey(methodKey, serviceKey, instructionCode, softwareVendorCode);
         }
         
         [System.Runtime.CompilerServices.MethodImplAttribute(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        public string[] AccountServiceKeys(string parameter1, string parameter2, int parameter3) {
-            return base.Channel.AccountServiceKeys(parameter1, parameter2, parameter3);
+        public string[] AccountServiceKeys(string methodKey, string accountNo, int softwareVendorCode) {
+            return base.Channel.AccountServiceKeys(methodKey, accountNo, softwareVendorCode);
         }
     }
 }
